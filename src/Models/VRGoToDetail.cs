@@ -1,0 +1,25 @@
+using System.Runtime.Serialization;
+
+namespace MelraZo.DataAcquisition.S3Avro.Models
+{
+	/// <summary>
+	/// Record of a VR product detail view, naming the product, publisher and developer as free
+	/// text.
+	/// </summary>
+	[DataContract]
+	public class VRGoToDetail
+	{
+		private string _Timestamp;
+		[DataMember]
+		public string Timestamp { get => _Timestamp; set => _Timestamp = value; }
+		private string _ProductName;
+		[DataMember]
+		public string ProductName { get => _ProductName; set => _ProductName = value; }
+		private string _PublisherName;
+		[DataMember]
+		public string PublisherName { get => _PublisherName; set => _PublisherName = value; }
+		private string _DeveloperName;
+		[DataMember]
+		public string DeveloperName { get => _DeveloperName; set => _DeveloperName = value; }
+	}
+}
