@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using MelraZo.Common.Abstractions;
 using MelraZo.DataAcquisition.S3Avro.Interfaces;

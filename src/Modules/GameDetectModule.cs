@@ -228,8 +228,8 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
                            Timestamp  = S3AvroFormater.GetUtcNow(),
                            GameName    = gameName ?? string.Empty,
                            GameEntryID = gameId.ToString(),
-                           Group       = isFavorite ? GameGroups.Favorites : GameGroups.NotFavorites,
-                           ActionType  = isFavorite ? GameInformationActionTypes.PullIn : GameInformationActionTypes.PushOut
+                           Group       = isFavorite ? GameGroups.Favorite : GameGroups.Normal,
+                           ActionType  = isFavorite ? GameInformationActionTypes.AddToFavorite : GameInformationActionTypes.RemoveFromFavorite
                        };
             lock (_syncRoot)
             {
@@ -349,7 +349,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
                            LaunchExePath         = g.Launcher,
                            LaunchParameters      = g.Args,
                            WorkPath              = g.WorkDirectory,
-                           Group                 = g.IsFavorite ? GameGroups.Favorites : GameGroups.NotFavorites,
+                           Group                 = g.IsFavorite ? GameGroups.Favorite : GameGroups.Normal,
                            DistributionPlatform = platform,
                            ActionType            = actionType,
                            CoverType             = coverType,

@@ -1,0 +1,11 @@
+namespace MelraZo.DataAcquisition.Abstractions
+{
+    /// <summary>
+    /// What a deals feedback in the host is about.
+    /// </summary>
+    public enum DealsFeedbackTypes
+    {
+        Artwork,
+        Price
+    }
+}
