@@ -34,7 +34,7 @@ namespace MelraZo.DataAcquisition.Tests
     /// </summary>
     internal sealed class Harness : IDisposable
     {
-        public Harness()
+        public Harness(DataAcquisitionConfig config = null)
         {
             Folder = Path.Combine(Path.GetTempPath(), "melrazo-tests", Guid.NewGuid().ToString("N"));
             BigDataManager.StorageFolder = Folder;
@@ -45,7 +45,7 @@ namespace MelraZo.DataAcquisition.Tests
                 Software = new CortexSoftware { OSID = "X", OSName = "Windows 10", OSVersionString = "10.0" },
             };
             Auth = new CortexAuthentication { User = new CortexUser { Id = "user-1", Account = "acc", Token = "tok" } };
-            Service = new S3AvroService(new DataAcquisitionConfig(), Auth, Env, Logger);
+            Service = new S3AvroService(config ?? new DataAcquisitionConfig(), Auth, Env, Logger);
         }
 
         public string Folder { get; }
@@ -69,6 +69,10 @@ namespace MelraZo.DataAcquisition.Tests
             Assert.True(await Service.GetDetectModule<T>().TryPushDataItems());
             return Queued();
         }
+
+        public static JToken[] Items(JObject package) => package["DataItems"].ToArray();
+
+        public static string[] Values(JObject package, string key) => Items(package).Select(i => (string)i[key]).ToArray();
 
         public List<JObject> Queued()
         {

@@ -82,14 +82,14 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 		}
 
 		/// <summary>
-		/// Records ActionType Changed, the same as ChangeBoostSetting, so the two calls produce
-		/// identical records.
+		/// Records the starting setting, tagged Init; ChangeBoostSetting builds the same record
+		/// tagged Changed.
 		/// </summary>
 		public void InitBoostSetting(GameBoostSettings settings)
 		{
 			var prev = new BoostSetting
 			{
-				ActionType = BoostSettingActionTypes.Changed,
+				ActionType = BoostSettingActionTypes.Init,
 				AutomaticBoost = settings.EnableAutoBoost,
 				BoostHotkey = GetHotkeyString(settings.BoostHotkey),
 				BoostMode = settings.Mode == GameBoostModes.Advanced ? BoostModes.Custom : BoostModes.Recommend,

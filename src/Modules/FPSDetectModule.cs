@@ -39,15 +39,14 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
         }
         
         /// <summary>
-        /// Builds the same record as Changed, including the action type, so entries from the two
-        /// methods cannot be told apart in the data.
+        /// Builds the same record as Changed, tagged Init as the starting configuration.
         /// </summary>
         public void Init(GameOverlaySettings settings)
         {
             var config = new FPSConfig
             {
                 Timestamp = S3AvroFormater.GetUtcNow(),
-                ActionType = FPSConfigActionTypes.Changed,
+                ActionType = FPSConfigActionTypes.Init,
                 ShowFPS = settings.EnableShowFPS,
                 RecordFPS = settings.EnableRecordFPS,
                 DisplayHideShortcut = settings.FPSHotkey,

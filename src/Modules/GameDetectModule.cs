@@ -331,9 +331,9 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
             GameDistributionPlatforms platform;
             if (string.IsNullOrEmpty(g.Platform) == false)
             {
-                // If the platform name doesn't parse, TryParse leaves platform at the enum's
-                // default value instead of Unkown.
-                Enum.TryParse(g.Platform, out platform);
+                // A platform name that doesn't parse is recorded as Unkown.
+                if (!Enum.TryParse(g.Platform, out platform))
+                    platform = GameDistributionPlatforms.Unkown;
             }
             else
             {
