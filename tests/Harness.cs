@@ -77,8 +77,12 @@ namespace MelraZo.DataAcquisition.Tests
         public List<JObject> Queued()
         {
             var queue = Path.Combine(Folder, BigDataManager.QueueFolderName);
-            var packages = Directory.GetFiles(queue).OrderBy(f => f).Select(f => JObject.Parse(File.ReadAllText(f))).ToList();
-            foreach (var f in Directory.GetFiles(queue)) File.Delete(f);
+            var packages = new List<JObject>();
+            foreach (var f in Directory.GetFiles(queue).OrderBy(f => f))
+            {
+                packages.Add(JObject.Parse(File.ReadAllText(f)));
+                File.Delete(f);
+            }
             return packages;
         }
 

@@ -57,8 +57,8 @@ namespace Ixtelin.BigDataSdk
         private readonly object _pushLock = new object();
         private readonly string _queueFolder;
         private readonly string _uploadedFolder;
+        private static readonly TimeSpan DefaultInterval = TimeSpan.FromMinutes(30);
         private Timer _timer;
-        private TimeSpan _interval = TimeSpan.FromMinutes(30);
 
         public BigDataManager(string appName, string appId)
         {
@@ -72,7 +72,7 @@ namespace Ixtelin.BigDataSdk
         {
             Directory.CreateDirectory(_queueFolder);
             Directory.CreateDirectory(_uploadedFolder);
-            _timer = new Timer(_ => PushDataAsync(), null, _interval, _interval);
+            _timer = new Timer(_ => PushDataAsync(), null, DefaultInterval, DefaultInterval);
             return Task.CompletedTask;
         }
 
@@ -80,7 +80,6 @@ namespace Ixtelin.BigDataSdk
         {
             if (_timer == null)
                 throw new BigDataSDKException("The manager is not started.");
-            _interval = interval;
             _timer.Change(interval, interval);
             return pushNow ? PushDataAsync() : Task.CompletedTask;
         }
@@ -114,7 +113,6 @@ namespace Ixtelin.BigDataSdk
                     var target = Path.Combine(_uploadedFolder, Path.GetFileName(file));
                     try
                     {
-                        Directory.CreateDirectory(_uploadedFolder);
                         File.Move(file, target);
                     }
                     catch (Exception)
