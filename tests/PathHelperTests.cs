@@ -101,7 +101,7 @@ namespace MelraZo.DataAcquisition.Tests
             var item = new GameCollectionConfigItem { ConfigPaths = new List<string> { first, " ", Path.Combine(_folder, "two/settings.ini"), missing } };
             var record = new GameOverlayFPSRecord
             {
-                GameName = "G", GameId = id, MaxFPS = 144, MinFPS = 30, AvgFPS = 90.5, Duration = TimeSpan.FromMinutes(2),
+                GameName = "G", GameId = id, MaxFPS = 144, MinFPS = 30, AvgFPS = 90.5, Duration = TimeSpan.FromMinutes(2), IsBoost = true,
                 DetailFPS = new[] { new GameOverlayFPSDetail { AvgFps = 60, Percentage = 25 }, new GameOverlayFPSDetail { AvgFps = 100, Percentage = 75 } },
             };
 
@@ -118,6 +118,7 @@ namespace MelraZo.DataAcquisition.Tests
                 Assert.Equal("16 GB", (string)perf["RAMInfo"]);
                 Assert.Equal("1920x1080", (string)perf["MonitorResolution"]);
                 Assert.Equal("Windows 10", (string)perf["OSInfo"]);
+                Assert.True((bool)perf["IsBoost"]);
                 Assert.Equal(new[] { 25d, 75d }, perf["FPSDetail"].Select(f => (double)f["Percentage"]));
                 Assert.Equal("one/settings.ini", (string)perf["GameConfig"]["settings.ini"]);
                 Assert.Equal("two/settings.ini", (string)perf["GameConfig"]["settings.ini2"]);

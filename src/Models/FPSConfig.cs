@@ -65,8 +65,8 @@ namespace MelraZo.DataAcquisition.S3Avro.Models
         [DataMember]
         public string DisplayPostionString
         {
-            // Emits the member name of DisplayPosition. Before any assignment it emits the name of
-            // the member with value 0.
+            // Emits the member name of DisplayPosition. Before any assignment it emits "0", as no
+            // member has that value, and the setter refuses it.
             get
             {
                  return DisplayPosition.ToString();
@@ -76,9 +76,10 @@ namespace MelraZo.DataAcquisition.S3Avro.Models
                 // The property name is spelled DisplayPostionString, and that spelling is the
                 // contract member name. Renaming it changes the wire field.
                 FPSDisplayPositions d;
-                // Null, empty or unknown text throws FormatException and leaves DisplayPosition
-                // unchanged. The name is matched case-sensitively.
-                if (!string.IsNullOrEmpty(value) && Enum.TryParse(value, out d))
+                // Null, empty or unknown text, or a number that no member has, throws
+                // FormatException and leaves DisplayPosition unchanged. The name is matched
+                // case-sensitively.
+                if (!string.IsNullOrEmpty(value) && Enum.TryParse(value, out d) && Enum.IsDefined(typeof(FPSDisplayPositions), d))
                     DisplayPosition = d;
                 else
                     throw new FormatException($"Value format error: value={value}");

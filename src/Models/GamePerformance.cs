@@ -57,10 +57,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Models
         [DataMember]
         public Dictionary<string, string> GameConfig { get; set; }
 
-        /// <summary>
-        /// Lacks DataMember on a DataContract type, so it is never serialized and reads back as
-        /// false.
-        /// </summary>
+        [DataMember]
         public bool IsBoost { get; set; }
     }
 }
