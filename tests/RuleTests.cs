@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using MelraZo.DataAcquisition.Abstractions;
+using MelraZo.DataAcquisition.S3Avro;
 using MelraZo.DataAcquisition.S3Avro.Interfaces;
 using MelraZo.DataAcquisition.S3Avro.Modules;
 using Xunit;
@@ -48,6 +50,38 @@ namespace MelraZo.DataAcquisition.Tests
                 m.ExportTweaks();
                 var p = Assert.Single(await h.PushAsync<ITweaksDetectModule>());
                 Assert.Equal(new[] { "Import", "Export" }, Values(p, "ActionTypeString"));
+            }
+        }
+
+        /// <summary>
+        /// Hands each batch on to the service, and runs an action once while the first push awaits.
+        /// </summary>
+        private sealed class SenderThatAddsDuringAPush : IDataSender
+        {
+            private readonly IDataSender _service;
+            private Action _during;
+            public SenderThatAddsDuringAPush(IDataSender service, Action during) { _service = service; _during = during; }
+
+            public async Task PushDataItems(IEnumerable<object> dataItems)
+            {
+                await Task.Yield();
+                _during?.Invoke();
+                _during = null;
+                await _service.PushDataItems(dataItems);
+            }
+        }
+
+        [Fact]
+        public async Task TryPushDataItems_KeepsRecordsAddedWhileAPushAwaits()
+        {
+            using (var h = await StartAsync())
+            {
+                var m = h.Service.GetDetectModule<GameDetectModule>();
+                m.AddManually("A");
+                m.Initlize(new SenderThatAddsDuringAPush(h.Service, () => m.AddManually("B")));
+
+                Assert.Equal(new[] { "A" }, Values(Assert.Single(await h.PushAsync<IGameDetectModule>()), "GameName"));
+                Assert.Equal(new[] { "B" }, Values(Assert.Single(await h.PushAsync<IGameDetectModule>()), "GameName"));
             }
         }
 

@@ -15,6 +15,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 	internal abstract class BaseDetectModule : IDetectModule
 	{
 		private IDataSender _dataSender;
+		private readonly List<object> _pushedItems = new List<object>();
 
 		public BaseDetectModule(ICortexLogger logger)
 		{
@@ -36,16 +37,19 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 			=> this.DataSender = dataSender;
 
 		/// <summary>
-		/// Pushes every batch in order and clears only after all succeed. If any push throws,
-		/// nothing is cleared, so batches already sent are sent again on the next call.
+		/// Pushes every batch in order and clears the pushed records only after all succeed. If
+		/// any push throws, nothing is cleared, so batches already sent are sent again on the next
+		/// call. Records added while a push awaits the sender stay for the next call.
 		/// </summary>
 		public async Task<bool> TryPushDataItems()
 		{
 			try
 			{
+				_pushedItems.Clear();
 				foreach (var dataItems in this.IterateDataItems())
 				{
 					await DataSender.PushDataItems(dataItems);
+					_pushedItems.AddRange(dataItems);
 				}
 
 				// Clearing after the loop rather than per batch keeps the buffers intact whenever
@@ -64,6 +68,15 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 		protected abstract IEnumerable<IEnumerable<object>> IterateDataItems();
 
 		protected abstract void Clear();
+
+		/// <summary>
+		/// Used by Clear: removes from the buffer the records that the current push has sent.
+		/// </summary>
+		protected void RemovePushed<T>(IList<T> items)
+		{
+			foreach (var item in _pushedItems.OfType<T>())
+				items.Remove(item);
+		}
 
 		/// <summary>
 		/// Turns a trailing virtual-key number into a key name, e.g. "Ctrl + Alt + 66" becomes

@@ -130,7 +130,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
 		protected override void Clear()
 		{
-			this._basicDatas.Clear();
+			RemovePushed(this._basicDatas);
 		}
 	}
 }

@@ -148,9 +148,9 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
 		protected override void Clear()
 		{
-			this._boosts.Clear();
-			this._restores.Clear();
-			this._boostSettings.Clear();
+			RemovePushed(this._boosts);
+			RemovePushed(this._restores);
+			RemovePushed(this._boostSettings);
 		}
 	}
 }

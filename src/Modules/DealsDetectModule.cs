@@ -89,21 +89,21 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 		}
 
 		/// <summary>
-		/// Every list here must also appear in IterateDataItems, otherwise its records are cleared
-		/// without being sent.
+		/// Every list here must also appear in IterateDataItems, otherwise its records are never
+		/// sent nor removed.
 		/// </summary>
 		protected override void Clear()
 		{
-			_settings.Clear();
-			_searchs.Clear();
-			_addComments.Clear();
-			_comparePrices.Clear();
-			_feedbacks.Clear();
-			_navigateToBuyPages.Clear();
-			_shares.Clear();
-			_wishlists.Clear();
-			_recommended.Clear();
-			_relatedGames.Clear();
+			RemovePushed(_settings);
+			RemovePushed(_searchs);
+			RemovePushed(_addComments);
+			RemovePushed(_comparePrices);
+			RemovePushed(_feedbacks);
+			RemovePushed(_navigateToBuyPages);
+			RemovePushed(_shares);
+			RemovePushed(_wishlists);
+			RemovePushed(_recommended);
+			RemovePushed(_relatedGames);
 		}
 
 		public void InitSetting(bool isNotifyWishlistGame)

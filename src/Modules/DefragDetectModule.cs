@@ -35,7 +35,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
         protected override void Clear()
         {
-            _defrags.Clear();
+            RemovePushed(_defrags);
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
         protected override void Clear()
         {
-            _diagnose.Clear();
+            RemovePushed(_diagnose);
         }
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
         protected override void Clear()
         {
-            _datas.Clear();
+            RemovePushed(_datas);
         }
 
         /// <summary>

@@ -77,15 +77,15 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
         /// </summary>
         protected override void Clear()
         {
-            _actions.Clear();
-            _basicConfigs.Clear();
-            _streamConfigs.Clear();
-            _captureConfigs.Clear();
-            _devicesConfigs.Clear();
-            _fpsConfigs.Clear();
-            _shortcutKeyConfigs.Clear();
-            _simbaConfigs.Clear();
-            _simbaPlugEvents.Clear();
+            RemovePushed(_actions);
+            RemovePushed(_basicConfigs);
+            RemovePushed(_streamConfigs);
+            RemovePushed(_captureConfigs);
+            RemovePushed(_devicesConfigs);
+            RemovePushed(_fpsConfigs);
+            RemovePushed(_shortcutKeyConfigs);
+            RemovePushed(_simbaConfigs);
+            RemovePushed(_simbaPlugEvents);
         }
 
         public void CaptureImage(string gameName, string gameEntryID)

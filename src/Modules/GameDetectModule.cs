@@ -37,21 +37,24 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
         protected override IEnumerable<IEnumerable<object>> IterateDataItems()
         {
             var rets = new List<IEnumerable<object>>();
-            if (_lanchGames.Count > 0)
+            lock (_syncRoot)
             {
-                rets.Add(_lanchGames.ToArray());
-            }
-            if (_gameInfos.Count > 0)
-            {
-                rets.Add(_gameInfos.ToArray());
-            }
-            if (_distributionClientInstallations.Count > 0)
-            {
-                rets.Add(_distributionClientInstallations.ToArray());
-            }
-            if (_gamePerformances.Count > 0)
-            {
-                rets.Add(_gamePerformances.ToArray());
+                if (_lanchGames.Count > 0)
+                {
+                    rets.Add(_lanchGames.ToArray());
+                }
+                if (_gameInfos.Count > 0)
+                {
+                    rets.Add(_gameInfos.ToArray());
+                }
+                if (_distributionClientInstallations.Count > 0)
+                {
+                    rets.Add(_distributionClientInstallations.ToArray());
+                }
+                if (_gamePerformances.Count > 0)
+                {
+                    rets.Add(_gamePerformances.ToArray());
+                }
             }
 
             return rets;
@@ -59,10 +62,13 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
         protected override void Clear()
         {
-            _lanchGames.Clear();
-            _gameInfos.Clear();
-            _distributionClientInstallations.Clear();
-            _gamePerformances.Clear();
+            lock (_syncRoot)
+            {
+                RemovePushed(_lanchGames);
+                RemovePushed(_gameInfos);
+                RemovePushed(_distributionClientInstallations);
+                RemovePushed(_gamePerformances);
+            }
         }
 
         /// <summary>
@@ -125,9 +131,9 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
                             fileName += i.ToString();
                         }
-                        // After eight clashing names, the rest of the files for this path are
-                        // dropped. The loop over the other config paths still continues.
-                        if (i >= 10)
+                        // When the name and all eight suffixed names are taken, the rest of the
+                        // files for this path are dropped. The other config paths still continue.
+                        if (perf.GameConfig.ContainsKey(fileName))
                         {
                             logger.Warn("Too many conflict file names " + fileName);
                             break;
@@ -155,8 +161,10 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
                 }
             }
 
-            // This add is not taken under _syncRoot, while the other game buffers are.
-            _gamePerformances.Add(perf);
+            lock (_syncRoot)
+            {
+                _gamePerformances.Add(perf);
+            }
         }
 
         /// <summary>

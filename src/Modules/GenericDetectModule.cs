@@ -26,7 +26,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
         protected override void Clear()
         {
-            _events.Clear();
+            RemovePushed(_events);
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
         protected override void Clear()
         {
-            _navigationBarDatas.Clear();
+            RemovePushed(_navigationBarDatas);
         }
 
         public void PageChanged(string secondLevelPage)

@@ -40,8 +40,8 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
         protected override void Clear()
         {
-            _introductions.Clear();
-            _features.Clear();
+            RemovePushed(_introductions);
+            RemovePushed(_features);
         }
 
         /// <summary>

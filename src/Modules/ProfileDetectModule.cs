@@ -31,7 +31,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 
         protected override void Clear()
         {
-            _profiles.Clear();
+            RemovePushed(_profiles);
         }
 
         /// <summary>

@@ -49,16 +49,16 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
             return result;
         }
         /// <summary>
-        /// Empties all five queues; unlike SystemBoostDetectModule nothing here takes a lock, so
-        /// calls from several threads are not guarded against each other.
+        /// Removes the pushed records from all five queues; unlike SystemBoostDetectModule nothing
+        /// here takes a lock, so calls from several threads are not guarded against each other.
         /// </summary>
         protected override void Clear()
         {
-            _captureScreenshots.Clear();
-            _captureVideos.Clear();
-            _sharings.Clear();
-            _screenshotSettings.Clear();
-            _videoSettings.Clear();
+            RemovePushed(_captureScreenshots);
+            RemovePushed(_captureVideos);
+            RemovePushed(_sharings);
+            RemovePushed(_screenshotSettings);
+            RemovePushed(_videoSettings);
         }
         #endregion
         #region IShareDetectModule implement

@@ -58,8 +58,8 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
         {
             lock (_lock)
             {
-                _sysCleanerList.Clear();
-                _sysOptmizeList.Clear();
+                RemovePushed(_sysCleanerList);
+                RemovePushed(_sysOptmizeList);
             }
         }
 

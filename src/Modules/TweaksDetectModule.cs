@@ -37,7 +37,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
         }
         protected override void Clear()
         {
-            _tweaks.Clear();
+            RemovePushed(_tweaks);
         }
         #endregion
         #region ITweaksDetectModule implement

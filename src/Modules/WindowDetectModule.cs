@@ -38,7 +38,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
         }
         protected override void Clear()
         {
-            _windows.Clear();
+            RemovePushed(_windows);
         }
         #endregion
         #region IWindowDetectModule implement
