@@ -165,7 +165,7 @@ namespace MelraZo.DataAcquisition.GameCollection
 			// Check every registry view
 			RegistryView[] views = new RegistryView[] { RegistryView.Registry32, RegistryView.Registry64 };
 			// The 64-bit view is checked after the 32-bit view, so when both hold the value the
-			// 64-bit result replaces the 32-bit one.
+			// 64-bit result replaces the 32-bit one, unless it finds no files.
 			foreach (var view in views)
 			{
 				using (var hklm = RegistryKey.OpenBaseKey(hive, view))
@@ -190,7 +190,9 @@ namespace MelraZo.DataAcquisition.GameCollection
 							// without doubling. Example: "C:\Steam\" with "\steamapps\x.ini" gives
 							// "C:\Steam\steamapps\x.ini".
 							var fullPath = valueData.TrimEnd('\\', '/') + path.Substring(match.Length);
-							ret = GetFiles(fullPath, out var lastAccessTimeTemp);
+							var lists = GetFiles(fullPath, out var lastAccessTimeTemp);
+							if (lists.Count > 0)
+								ret = lists;
 						}
 					}
 				}
