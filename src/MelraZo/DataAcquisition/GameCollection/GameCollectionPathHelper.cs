@@ -168,9 +168,9 @@ namespace MelraZo.DataAcquisition.GameCollection
 			// 64-bit result replaces the 32-bit one, unless it finds no files.
 			foreach (var view in views)
 			{
-				using (var hklm = RegistryKey.OpenBaseKey(hive, view))
+				using (var baseKey = RegistryKey.OpenBaseKey(hive, view))
 				{
-					using (var key = hklm.OpenSubKey(subKey, false))
+					using (var key = baseKey.OpenSubKey(subKey, false))
 					{
 						if (key == null)
 						{
@@ -190,7 +190,7 @@ namespace MelraZo.DataAcquisition.GameCollection
 							// without doubling. Example: "C:\Steam\" with "\steamapps\x.ini" gives
 							// "C:\Steam\steamapps\x.ini".
 							var fullPath = valueData.TrimEnd('\\', '/') + path.Substring(match.Length);
-							var lists = GetFiles(fullPath, out var lastAccessTimeTemp);
+							var lists = GetFiles(fullPath, out _);
 							if (lists.Count > 0)
 								ret = lists;
 						}
@@ -366,7 +366,7 @@ namespace MelraZo.DataAcquisition.GameCollection
 					var keyStr = rdxMatch.Groups["key"].Value;
 
 					// 仅关注 key 是数字的记录
-					if (!int.TryParse(keyStr, out int keyValue))
+					if (!int.TryParse(keyStr, out _))
 					{
 						continue;
 					}
@@ -391,9 +391,9 @@ namespace MelraZo.DataAcquisition.GameCollection
 			string ret = null;
 
 			// try read the value in current user registry
-			using (RegistryKey localMachine64 = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default))
+			using (RegistryKey currentUser = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Default))
 			{
-				using (RegistryKey steam = localMachine64.OpenSubKey(@"Software\Valve\Steam", false))
+				using (RegistryKey steam = currentUser.OpenSubKey(@"Software\Valve\Steam", false))
 				{
 					if (steam != null)
 					{
