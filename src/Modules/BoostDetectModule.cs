@@ -87,7 +87,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 		/// </summary>
 		public void InitBoostSetting(GameBoostSettings settings)
 		{
-			var prev = new BoostSetting
+			var boostSetting = new BoostSetting
 			{
 				ActionType = BoostSettingActionTypes.Init,
 				AutomaticBoost = settings.EnableAutoBoost,
@@ -100,12 +100,12 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 				RestoreHotkey = GetHotkeyString(settings.RestoreHotkey),
 				Timestamp = S3AvroFormater.GetUtcNow(),
 			};
-			_boostSettings.Add(prev);
+			_boostSettings.Add(boostSetting);
 		}
 
 		public void ChangeBoostSetting(GameBoostSettings settings)
 		{
-			var prev = new BoostSetting
+			var boostSetting = new BoostSetting
 			{
 				ActionType = BoostSettingActionTypes.Changed,
 				AutomaticBoost = settings.EnableAutoBoost,
@@ -118,7 +118,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 				RestoreHotkey = GetHotkeyString(settings.RestoreHotkey),
 				Timestamp = S3AvroFormater.GetUtcNow(),
 			};
-			_boostSettings.Add(prev);
+			_boostSettings.Add(boostSetting);
 		}
 
 		/// <summary>

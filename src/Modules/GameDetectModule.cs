@@ -174,21 +174,21 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
         public void GameStart(Guid gameEntryID, string gameName, GameLibraryLaunchTriggers launchTrigger)
         {
 
-            GameLaunchingMechanisms mac = GameLaunchingMechanisms.Externally;
+            GameLaunchingMechanisms mechanism = GameLaunchingMechanisms.Externally;
             switch (launchTrigger)
             {
                 case GameLibraryLaunchTriggers.Externally:
-                    mac = GameLaunchingMechanisms.Externally;
+                    mechanism = GameLaunchingMechanisms.Externally;
                     break;
                 case GameLibraryLaunchTriggers.Software:
-                    mac = GameLaunchingMechanisms.Software;
+                    mechanism = GameLaunchingMechanisms.Software;
                     break;
                 case GameLibraryLaunchTriggers.Systray:
-                    mac = GameLaunchingMechanisms.SystrayMiniWindow;
+                    mechanism = GameLaunchingMechanisms.SystrayMiniWindow;
                     break;
                 // Any trigger not listed is recorded as a launch from the software.
                 default:
-                    mac = GameLaunchingMechanisms.Software;
+                    mechanism = GameLaunchingMechanisms.Software;
                     break;
             }
             var gameLaunch = new LaunchGame
@@ -196,7 +196,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
                            GameName    = gameName ?? string.Empty,
                            GameEntryID = gameEntryID.ToString(),
                            StartTime   = S3AvroFormater.GetUtcNow(),
-                           Mechanism   = mac,
+                           Mechanism   = mechanism,
                        };
 
             _runningGame = gameLaunch;
