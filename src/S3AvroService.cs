@@ -129,9 +129,9 @@ namespace MelraZo.DataAcquisition.S3Avro
         {
             foreach (var dm in _detectModules)
             {
-                if (dm is T)
+                if (dm is T module)
                 {
-                    return (T)dm;
+                    return module;
                 }
             }
             return default;
@@ -211,8 +211,7 @@ namespace MelraZo.DataAcquisition.S3Avro
             // is then Base64 encoded.
             string mac_vsn_osid = $"{_env.Hardware.MAC}_{_env.Hardware.VolumeSerialNumber}_{_env.Software.OSID}";
             var bytes = Encoding.UTF8.GetBytes(mac_vsn_osid);
-            string fp = Convert.ToBase64String(bytes);
-            return fp;
+            return Convert.ToBase64String(bytes);
         }
 
         /// <summary>

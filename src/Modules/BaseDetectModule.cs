@@ -107,8 +107,7 @@ namespace MelraZo.DataAcquisition.S3Avro.Modules
 				return key;
 
 			keys[keys.Length - 1] = keyName;
-			var result = string.Join("+", keys);
-			return result;
+			return string.Join("+", keys);
 		}
 	}
 }

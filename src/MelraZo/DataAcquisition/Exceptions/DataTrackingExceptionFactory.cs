@@ -22,8 +22,7 @@ namespace MelraZo.DataAcquisition.Exceptions
 			Exception innerEx,
 			HttpRequestMessage request)
 		{
-			DataTrackingClientRequestException ret = new DataTrackingClientRequestException(innerEx, request);
-			return ret;
+			return new DataTrackingClientRequestException(innerEx, request);
 		}
 
 		/// <summary>
@@ -38,8 +37,7 @@ namespace MelraZo.DataAcquisition.Exceptions
 			string description,
 			HttpRequestMessage request)
 		{
-			DataTrackingServerException ret = new DataTrackingServerException(code, description, request);
-			return ret;
+			return new DataTrackingServerException(code, description, request);
 		}
 
 		/// <summary>
